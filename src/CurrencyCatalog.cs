@@ -50,7 +50,7 @@ public static class CurrencyCatalog
         ["EUR"] = 2,
         ["PEN"] = 2,
         ["CLP"] = 0
-    }.ToFrozenDictionary();
+    }.ToFrozenDictionary(StringComparer.OrdinalIgnoreCase);
 
     /// <summary>
     /// Throws KeyNotFoundException for an unregistered code; use TryGetScale where failure should
