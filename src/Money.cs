@@ -35,11 +35,11 @@ public readonly record struct Money
         // Banker's rounding to the currency scale: 2.345 USD becomes 2.34 and 2.355 becomes 2.36,
         // giving 234 and 236 minor units.
         var rounded = Math.Round(majorAmount, scale, MidpointRounding.ToEven);
-        decimal multipliedResult = rounded * minorPerUnit;
 
         // The range check runs before ToMinor, because its cast to long would throw
-        // OverflowException for values outside the long range.
-        if (multipliedResult > long.MaxValue || multipliedResult < long.MinValue)
+        // OverflowException for values outside the long range. It divides the bounds (exactly, by a
+        // power of ten) rather than multiplying the amount, which could overflow decimal itself.
+        if (rounded > long.MaxValue / (decimal)minorPerUnit || rounded < long.MinValue / (decimal)minorPerUnit)
             throw new ArgumentException($"Too large amount");
 
         var minor = ToMinor(rounded, minorPerUnit);
@@ -58,9 +58,8 @@ public readonly record struct Money
 
         var minorPerUnit = GetMinorPerUnit(scale);
         var rounded = Math.Round(majorAmount, scale, MidpointRounding.ToEven);
-        decimal multipliedResult = rounded * minorPerUnit;
 
-        if (multipliedResult > long.MaxValue || multipliedResult < long.MinValue)
+        if (rounded > long.MaxValue / (decimal)minorPerUnit || rounded < long.MinValue / (decimal)minorPerUnit)
             return Result.Failure<Money>(Errors.Money.TooLargeAmount);
 
         var minor = ToMinor(rounded, minorPerUnit);

@@ -26,8 +26,9 @@ public class MoneyTests
     [Fact]
     public void FromMajor_and_TryFromMajor_reject_amounts_outside_the_long_range()
     {
-        Assert.Throws<ArgumentException>(() => Money.FromMajor(1e17m, Usd));
-        Assert.Equal("Money.TooLargeAmount", Money.TryFromMajor(1e17m, Usd).Error!.Code);
+        Assert.Equal(long.MaxValue, Money.FromMajor(92233720368547758.07m, Usd).MinorAmount);
+        Assert.Throws<ArgumentException>(() => Money.FromMajor(92233720368547758.08m, Usd));
+        Assert.Equal("Money.TooLargeAmount", Money.TryFromMajor(decimal.MaxValue, Usd).Error!.Code);
         Assert.Equal("Money.UnsupportedCurrency", Money.TryFromMajor(1m, Unknown).Error!.Code);
     }
 
