@@ -40,7 +40,7 @@ public readonly record struct Money
         // OverflowException for values outside the long range. It divides the bounds (exactly, by a
         // power of ten) rather than multiplying the amount, which could overflow decimal itself.
         if (rounded > long.MaxValue / (decimal)minorPerUnit || rounded < long.MinValue / (decimal)minorPerUnit)
-            throw new ArgumentException($"Too large amount");
+            throw new ArgumentException("Too large amount");
 
         var minor = ToMinor(rounded, minorPerUnit);
 
